@@ -163,8 +163,8 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 1:
                             {
-                                Action.Start thisU = (Action.Start)(object)this;
-                                Action.Start objU = (Action.Start)(object)obj;
+                                Action.Start thisU = (Action.Start)this;
+                                Action.Start objU = (Action.Start)obj;
                                 
                                 // Start and Update times are compared with F#'s generic comparer,
                                 // so this overload and the comparer overload order them the same
@@ -187,8 +187,8 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 4:
                             {
-                                Action.Update thisU = (Action.Update)(object)this;
-                                Action.Update objU = (Action.Update)(object)obj;
+                                Action.Update thisU = (Action.Update)this;
+                                Action.Update objU = (Action.Update)obj;
                                 
                                 System.Collections.IComparer c = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
                                 
@@ -260,8 +260,8 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 1:
                             {
-                                Action.Start thisU = (Action.Start)(object)this;
-                                Action.Start objU = (Action.Start)(object)other;
+                                Action.Start thisU = (Action.Start)this;
+                                Action.Start objU = (Action.Start)other;
                                 
                                 LocalTime a00 = thisU._startFrom;
                                 LocalTime a00_ = objU._startFrom;
@@ -280,8 +280,8 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 4:
                             {
-                                Action.Update thisU = (Action.Update)(object)this;
-                                Action.Update objU = (Action.Update)(object)other;
+                                Action.Update thisU = (Action.Update)this;
+                                Action.Update objU = (Action.Update)other;
                                 
                                 LocalTime a00 = thisU._time;
                                 LocalTime a00_ = objU._time;
@@ -335,7 +335,7 @@ namespace Aardvark.UI.Anewmation
                     }
                     case 1:
                     {
-                        Action.Start thisU = (Action.Start)(object)this;
+                        Action.Start thisU = (Action.Start)this;
                         
                         // Seeded with the tag so that a Start differs from the field-less cases.
                         // The shift step on the seed is (1 << 6) + (1 >> 2) = 64 + 0 = 64, and the
@@ -358,7 +358,7 @@ namespace Aardvark.UI.Anewmation
                     }
                     case 4:
                     {
-                        Action.Update thisU = (Action.Update)(object)this;
+                        Action.Update thisU = (Action.Update)this;
                         
                         // Seeded with tag 4: (4 << 6) + (4 >> 2) = 256 + 1 = 257. Adding 1 for
                         // finalize = true gives 258 before the constant is added.
@@ -405,8 +405,8 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 1:
                             {
-                                Action.Start thisU = (Action.Start)(object)this;
-                                Action.Start objU = (Action.Start)(object)other;
+                                Action.Start thisU = (Action.Start)this;
+                                Action.Start objU = (Action.Start)other;
                                 
                                 LocalTime a00 = thisU._startFrom;
                                 LocalTime a00_ = objU._startFrom;
@@ -425,8 +425,8 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 4:
                             {
-                                Action.Update thisU = (Action.Update)(object)this;
-                                Action.Update objU = (Action.Update)(object)other;
+                                Action.Update thisU = (Action.Update)this;
+                                Action.Update objU = (Action.Update)other;
                                 
                                 LocalTime a00 = thisU._time;
                                 LocalTime a00_ = objU._time;
@@ -473,8 +473,8 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 1:
                             {
-                                Action.Start thisU = (Action.Start)(object)this;
-                                Action.Start objU = (Action.Start)(object)obj;
+                                Action.Start thisU = (Action.Start)this;
+                                Action.Start objU = (Action.Start)obj;
                                 
                                 LocalTime a00 = thisU._startFrom;
                                 LocalTime a00_ = objU._startFrom;
@@ -492,8 +492,8 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 4:
                             {
-                                Action.Update thisU = (Action.Update)(object)this;
-                                Action.Update objU = (Action.Update)(object)obj;
+                                Action.Update thisU = (Action.Update)this;
+                                Action.Update objU = (Action.Update)obj;
                                 
                                 LocalTime a00 = thisU._time;
                                 LocalTime a00_ = objU._time;

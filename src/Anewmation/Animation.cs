@@ -51,7 +51,7 @@ namespace Aardvark.UI.Anewmation
         [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static State NewRunning(GlobalTime _startTime)
         {
-            return (State)new Running(_startTime);
+            return new Running(_startTime);
         }
 
         [DebuggerNonUserCode]
@@ -116,7 +116,7 @@ namespace Aardvark.UI.Anewmation
         [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
         public static State NewPaused(GlobalTime _startTime, GlobalTime _pauseTime)
         {
-            return (State)new Paused(_startTime, _pauseTime);
+            return new Paused(_startTime, _pauseTime);
         }
 
         [DebuggerNonUserCode]
@@ -149,7 +149,7 @@ namespace Aardvark.UI.Anewmation
         [DebuggerNonUserCode]
         internal object __DebugDisplay()
         {
-            return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<State, string>>((PrintfFormat<FSharpFunc<State, string>, Unit, string, string>)new PrintfFormat<FSharpFunc<State, string>, Unit, string, string, string>("%+0.8A")).Invoke((State)this);
+            return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<State, string>>(new PrintfFormat<FSharpFunc<State, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace Aardvark.UI.Anewmation
         /// </summary>
         public override string ToString()
         {
-            return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<State, string>>((PrintfFormat<FSharpFunc<State, string>, Unit, string, string>)new PrintfFormat<FSharpFunc<State, string>, Unit, string, string, State>("%+A")).Invoke((State)this);
+            return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<State, string>>(new PrintfFormat<FSharpFunc<State, string>, Unit, string, string, State>("%+A")).Invoke(this);
         }
 
         /// <summary>
@@ -167,9 +167,9 @@ namespace Aardvark.UI.Anewmation
         /// </summary>
         public int CompareTo(State obj)
         {
-            if ((object)this == null)
+            if (this == null)
             {
-                if ((object)obj != null)
+                if (obj != null)
                 {
                     return -1;
                 }
@@ -187,8 +187,8 @@ namespace Aardvark.UI.Anewmation
                 {
                     case 0:
                     {
-                        State.Running running = (State.Running)(object)this;
-                        State.Running running2 = (State.Running)(object)obj;
+                        State.Running running = (State.Running)this;
+                        State.Running running2 = (State.Running)obj;
                         IComparer genericComparer = LanguagePrimitives.GenericComparer;
                         GlobalTime startTime = running._startTime;
                         GlobalTime startTime2 = running2._startTime;
@@ -196,8 +196,8 @@ namespace Aardvark.UI.Anewmation
                     }
                     case 3:
                     {
-                        State.Paused paused = (State.Paused)(object)this;
-                        State.Paused paused2 = (State.Paused)(object)obj;
+                        State.Paused paused = (State.Paused)this;
+                        State.Paused paused2 = (State.Paused)obj;
                         IComparer genericComparer = LanguagePrimitives.GenericComparer;
                         GlobalTime startTime = paused._startTime;
                         GlobalTime startTime2 = paused2._startTime;
@@ -237,15 +237,15 @@ namespace Aardvark.UI.Anewmation
         public int CompareTo(object obj, IComparer comp)
         {
             State other = (State)obj;
-            if ((object)this == null)
+            if (this == null)
             {
-                if ((State)obj != null)
+                if (obj != null)
                 {
                     return -1;
                 }
                 return 0;
             }
-            if ((State)obj == null)
+            if (obj == null)
             {
                 return 1;
             }
@@ -257,14 +257,14 @@ namespace Aardvark.UI.Anewmation
                 {
                     case 0:
                     {
-                        State.Running obj2 = (State.Running)(object)this;
-                        State.Running other2 = (State.Running)(object)other;
+                        State.Running obj2 = (State.Running)this;
+                        State.Running other2 = (State.Running)other;
                         return obj2._startTime.CompareTo(other2._startTime, comp);
                     }
                     case 3:
                     {
-                        State.Paused obj3 = (State.Paused)(object)this;
-                        State.Paused other3 = (State.Paused)(object)other;
+                        State.Paused obj3 = (State.Paused)this;
+                        State.Paused other3 = (State.Paused)other;
                         int num = obj3._startTime.CompareTo(other3._startTime, comp);
                         if (num != 0)
                         {
@@ -291,7 +291,7 @@ namespace Aardvark.UI.Anewmation
                 {
                     case 0:
                     {
-                        State.Running obj2 = (State.Running)(object)this;
+                        State.Running obj2 = (State.Running)this;
                         // The shifted-zero terms add nothing, so this is the constant plus the
                         // start time's hash. For example, a start hash of 10 gives -1640531527 +
                         // 10 = -1640531517.
@@ -299,7 +299,7 @@ namespace Aardvark.UI.Anewmation
                     }
                     case 3:
                     {
-                        State.Paused obj = (State.Paused)(object)this;
+                        State.Paused obj = (State.Paused)this;
                         // The Paused hash starts from its tag and folds pause time before start
                         // time. Swapping that order would change every Paused hash value.
                         num = 3;
@@ -334,7 +334,7 @@ namespace Aardvark.UI.Anewmation
         /// </summary>
         public bool Equals(object obj, IEqualityComparer comp)
         {
-            if ((object)this == null)
+            if (this == null)
             {
                 return obj == null;
             }
@@ -353,14 +353,14 @@ namespace Aardvark.UI.Anewmation
                 {
                     case 0:
                     {
-                        State.Running obj2 = (State.Running)(object)this;
-                        State.Running other2 = (State.Running)(object)other;
+                        State.Running obj2 = (State.Running)this;
+                        State.Running other2 = (State.Running)other;
                         return obj2._startTime.Equals(other2._startTime, comp);
                     }
                     case 3:
                     {
-                        State.Paused obj3 = (State.Paused)(object)this;
-                        State.Paused other3 = (State.Paused)(object)other;
+                        State.Paused obj3 = (State.Paused)this;
+                        State.Paused other3 = (State.Paused)other;
                         if (obj3._startTime.Equals(other3._startTime, comp))
                         {
                             return obj3._pauseTime.Equals(other3._pauseTime, comp);
@@ -392,14 +392,14 @@ namespace Aardvark.UI.Anewmation
                         {
                             case 0:
                             {
-                                State.Running running = (State.Running)(object)this;
-                                State.Running other = (State.Running)(object)obj;
+                                State.Running running = (State.Running)this;
+                                State.Running other = (State.Running)obj;
                                 return running._startTime.Equals(other._startTime);
                             }
                             case 3:
                             {
-                                State.Paused paused = (State.Paused)(object)this;
-                                State.Paused other2 = (State.Paused)(object)obj;
+                                State.Paused paused = (State.Paused)this;
+                                State.Paused other2 = (State.Paused)obj;
                                 if (paused._startTime.Equals(other2._startTime))
                                 {
                                     return paused._pauseTime.Equals(other2._pauseTime);
@@ -413,7 +413,7 @@ namespace Aardvark.UI.Anewmation
                 }
                 return false;
             }
-            return (object)obj == null;
+            return obj == null;
         }
 
         /// <summary>
@@ -659,12 +659,12 @@ namespace Aardvark.UI.Anewmation
         [DebuggerNonUserCode]
         internal object __DebugDisplay()
         {
-            return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<LoopMode, string>>((PrintfFormat<FSharpFunc<LoopMode, string>, Unit, string, string>)new PrintfFormat<FSharpFunc<LoopMode, string>, Unit, string, string, string>("%+0.8A")).Invoke((LoopMode)this);
+            return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<LoopMode, string>>(new PrintfFormat<FSharpFunc<LoopMode, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
         }
 
         public override string ToString()
         {
-            return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<LoopMode, string>>((PrintfFormat<FSharpFunc<LoopMode, string>, Unit, string, string>)new PrintfFormat<FSharpFunc<LoopMode, string>, Unit, string, string, LoopMode>("%+A")).Invoke((LoopMode)this);
+            return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<LoopMode, string>>(new PrintfFormat<FSharpFunc<LoopMode, string>, Unit, string, string, LoopMode>("%+A")).Invoke(this);
         }
 
         /// <summary>
@@ -672,9 +672,9 @@ namespace Aardvark.UI.Anewmation
         /// </summary>
         public int CompareTo(LoopMode obj)
         {
-            if ((object)this == null)
+            if (this == null)
             {
-                if ((object)obj != null)
+                if (obj != null)
                 {
                     return -1;
                 }
@@ -704,15 +704,15 @@ namespace Aardvark.UI.Anewmation
         public int CompareTo(object obj, IComparer comp)
         {
             LoopMode other = (LoopMode)obj;
-            if ((object)this == null)
+            if (this == null)
             {
-                if ((LoopMode)obj != null)
+                if (obj != null)
                 {
                     return -1;
                 }
                 return 0;
             }
-            if ((LoopMode)obj == null)
+            if (obj == null)
             {
                 return 1;
             }
@@ -748,7 +748,7 @@ namespace Aardvark.UI.Anewmation
         /// </summary>
         public bool Equals(object obj, IEqualityComparer comp)
         {
-            if ((object)this == null)
+            if (this == null)
             {
                 return obj == null;
             }
@@ -777,7 +777,7 @@ namespace Aardvark.UI.Anewmation
                 }
                 return false;
             }
-            return (object)obj == null;
+            return obj == null;
         }
 
         public sealed override bool Equals(object obj)
