@@ -18,7 +18,6 @@ namespace Aardvark.UI
         /// </summary>
         AdaptiveLeafValueCase AdaptiveLeafValueCase.Update(LeafValue value)
         {
-            var _this = this;
             if (value is LeafValue.Text)
             {
                 var value0 = (LeafValue.Text)value;
@@ -31,7 +30,7 @@ namespace Aardvark.UI
                 // throw InvalidCastException.
                 var value0 = (LeafValue.Number)value;
                 int number = value0._number;
-                _this.Update(number);
+                Update(number);
                 return this;
             }
         }
@@ -49,12 +48,11 @@ namespace Aardvark.UI
         /// </summary>
         AdaptiveLeafValueCase AdaptiveLeafValueCase.Update(LeafValue value)
         {
-            var _this = this;
             if (value is LeafValue.Text)
             {
                 var value0 = (LeafValue.Text)value;
                 string text = value0._text;
-                _this.Update(text);
+                Update(text);
                 return this;
             }
             else

@@ -170,12 +170,9 @@ namespace Aardvark.UI.Anewmation
                                 // so this overload and the comparer overload order them the same
                                 // way.
                                 System.Collections.IComparer c = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                
-                                LocalTime a00 = thisU._startFrom;
-                                LocalTime a00_ = objU._startFrom;
-                                
+
                                 // Starts order by their start time alone.
-                                return a00.CompareTo(a00_, c);
+                                return thisU._startFrom.CompareTo(objU._startFrom, c);
                             }
                             case 2:
                             {
@@ -191,12 +188,9 @@ namespace Aardvark.UI.Anewmation
                                 Action.Update objU = (Action.Update)obj;
                                 
                                 System.Collections.IComparer c = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                
-                                LocalTime a00 = thisU._time;
-                                LocalTime a00_ = objU._time;
-                                
+
                                 // Updates order by time first, and finalize only breaks ties.
-                                int c0 = a00.CompareTo(a00_, c);
+                                int c0 = thisU._time.CompareTo(objU._time, c);
                                 if (c0 < 0) {
                                     return c0;
                                 }
@@ -262,13 +256,10 @@ namespace Aardvark.UI.Anewmation
                             {
                                 Action.Start thisU = (Action.Start)this;
                                 Action.Start objU = (Action.Start)other;
-                                
-                                LocalTime a00 = thisU._startFrom;
-                                LocalTime a00_ = objU._startFrom;
-                                
+
                                 // The caller's comparer is passed down to LocalTime, unlike
                                 // CompareTo(Action), which always uses the generic comparer.
-                                return a00.CompareTo(a00_, comp);
+                                return thisU._startFrom.CompareTo(objU._startFrom, comp);
                             }
                             case 2:
                             {
@@ -282,11 +273,8 @@ namespace Aardvark.UI.Anewmation
                             {
                                 Action.Update thisU = (Action.Update)this;
                                 Action.Update objU = (Action.Update)other;
-                                
-                                LocalTime a00 = thisU._time;
-                                LocalTime a00_ = objU._time;
-                                
-                                int c0 = a00.CompareTo(a00_, comp);
+
+                                int c0 = thisU._time.CompareTo(objU._time, comp);
                                 if (c0 < 0) {
                                     return c0;
                                 }
@@ -341,11 +329,9 @@ namespace Aardvark.UI.Anewmation
                         // The shift step on the seed is (1 << 6) + (1 >> 2) = 64 + 0 = 64, and the
                         // time's hash and the constant are then added to it.
                         int result = 1;
-                        int num = -1640531527;
-                        LocalTime arg00 = thisU._startFrom;
                         // These additions can overflow int; in the default unchecked context they
                         // wrap instead of throwing.
-                        result = num + (arg00.GetHashCode(comp) + ((result << 6) + (result >> 2)));
+                        result = -1640531527 + (thisU._startFrom.GetHashCode(comp) + ((result << 6) + (result >> 2)));
                         return result;
                     }
                     case 2:
@@ -363,14 +349,10 @@ namespace Aardvark.UI.Anewmation
                         // Seeded with tag 4: (4 << 6) + (4 >> 2) = 256 + 1 = 257. Adding 1 for
                         // finalize = true gives 258 before the constant is added.
                         int result = 4;
-                        int num = -1640531527;
                         // The flag is mixed in before the time, the reverse of the comparison
                         // order. Both fields must stay in the hash, because equality checks both.
-                        bool arg00 = thisU._finalize;
-                        result = num + ((arg00 ? 1 : 0) + ((result << 6) + (result >> 2)));
-                        int num2 = -1640531527;
-                        LocalTime arg01 = thisU._time;
-                        result = num2 + (arg01.GetHashCode(comp) + ((result << 6) + (result >> 2)));
+                        result = -1640531527 + ((thisU._finalize ? 1 : 0) + ((result << 6) + (result >> 2)));
+                        result = -1640531527 + (thisU._time.GetHashCode(comp) + ((result << 6) + (result >> 2)));
                         return result;
                     }
                     default:
@@ -407,13 +389,10 @@ namespace Aardvark.UI.Anewmation
                             {
                                 Action.Start thisU = (Action.Start)this;
                                 Action.Start objU = (Action.Start)other;
-                                
-                                LocalTime a00 = thisU._startFrom;
-                                LocalTime a00_ = objU._startFrom;
-                                
+
                                 // The caller's comparer is passed down to LocalTime's equality, so
                                 // the result depends on it.
-                                return a00.Equals(a00_, comp);
+                                return thisU._startFrom.Equals(objU._startFrom, comp);
                             }
                             case 2:
                             {
@@ -428,11 +407,9 @@ namespace Aardvark.UI.Anewmation
                                 Action.Update thisU = (Action.Update)this;
                                 Action.Update objU = (Action.Update)other;
                                 
-                                LocalTime a00 = thisU._time;
-                                LocalTime a00_ = objU._time;
                                 // Updates are equal only when both time and finalize match, the
                                 // same fields the hash uses.
-                                if (a00.Equals(a00_, comp)) {
+                                if (thisU._time.Equals(objU._time, comp)) {
                                     bool a00_1 = thisU._finalize;
                                     bool a00_1_ = objU._finalize;
                                     return a00_1 == a00_1_;
@@ -476,11 +453,9 @@ namespace Aardvark.UI.Anewmation
                                 Action.Start thisU = (Action.Start)this;
                                 Action.Start objU = (Action.Start)obj;
                                 
-                                LocalTime a00 = thisU._startFrom;
-                                LocalTime a00_ = objU._startFrom;
                                 // Uses LocalTime's own Equals without a comparer, unlike
                                 // Equals(object, comp).
-                                return a00.Equals(a00_);
+                                return thisU._startFrom.Equals(objU._startFrom);
                             }
                             case 2:
                             {
@@ -495,9 +470,7 @@ namespace Aardvark.UI.Anewmation
                                 Action.Update thisU = (Action.Update)this;
                                 Action.Update objU = (Action.Update)obj;
                                 
-                                LocalTime a00 = thisU._time;
-                                LocalTime a00_ = objU._time;
-                                if (a00.Equals(a00_)) {
+                                if (thisU._time.Equals(objU._time)) {
                                     bool a00_1 = thisU._finalize;
                                     bool a00_1_ = objU._finalize;
                                     return a00_1 == a00_1_;

@@ -190,28 +190,21 @@ namespace Aardvark.UI.Anewmation
                         State.Running running = (State.Running)this;
                         State.Running running2 = (State.Running)obj;
                         IComparer genericComparer = LanguagePrimitives.GenericComparer;
-                        GlobalTime startTime = running._startTime;
-                        GlobalTime startTime2 = running2._startTime;
-                        return startTime.CompareTo(startTime2, genericComparer);
+                        return running._startTime.CompareTo(running2._startTime, genericComparer);
                     }
                     case 3:
                     {
                         State.Paused paused = (State.Paused)this;
                         State.Paused paused2 = (State.Paused)obj;
                         IComparer genericComparer = LanguagePrimitives.GenericComparer;
-                        GlobalTime startTime = paused._startTime;
-                        GlobalTime startTime2 = paused2._startTime;
                         // Start time takes priority. Two pauses with the same start are ordered by
                         // when they were paused.
-                        int num = startTime.CompareTo(startTime2, genericComparer);
+                        int num = paused._startTime.CompareTo(paused2._startTime, genericComparer);
                         if (num != 0)
                         {
                             return num;
                         }
-                        genericComparer = LanguagePrimitives.GenericComparer;
-                        startTime = paused._pauseTime;
-                        startTime2 = paused2._pauseTime;
-                        return startTime.CompareTo(startTime2, genericComparer);
+                        return paused._pauseTime.CompareTo(paused2._pauseTime, genericComparer);
                     }
                 }
                 return 0;
@@ -303,14 +296,10 @@ namespace Aardvark.UI.Anewmation
                         // The Paused hash starts from its tag and folds pause time before start
                         // time. Swapping that order would change every Paused hash value.
                         num = 3;
-                        int num2 = -1640531527;
-                        GlobalTime pauseTime = obj._pauseTime;
                         // With num = 3 the mixing term is (3 << 6) + (3 >> 2) = 192 + 0 = 192, so
                         // num3 = constant + pauseHash + 192.
-                        int num3 = num2 + (pauseTime.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                        num2 = -1640531527;
-                        pauseTime = obj._startTime;
-                        return num2 + (pauseTime.GetHashCode(comp) + ((num3 << 6) + (num3 >> 2)));
+                        int num3 = -1640531527 + (obj._pauseTime.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                        return -1640531527 + (obj._startTime.GetHashCode(comp) + ((num3 << 6) + (num3 >> 2)));
                     }
                 }
                 // Stopped hashes to 1 and Finished to 2, which matches equality by tag alone.
@@ -756,8 +745,7 @@ namespace Aardvark.UI.Anewmation
             {
                 return false;
             }
-            LoopMode other = default(LoopMode);
-            other = (LoopMode)obj;
+            LoopMode other = (LoopMode)obj;
             int tag = _tag;
             return tag == other._tag;
         }
