@@ -150,9 +150,9 @@ namespace Aardvark.UI.Anewmation
         public int CompareTo(Action obj) {
             if (!(this is null)) {
                 if (!(obj is null)) {
-                    int idx = _tag;
-                    int idx_otp = obj._tag;
-                    if (idx == idx_otp) {
+                    int tag = _tag;
+                    int tag2 = obj._tag;
+                    if (tag == tag2) {
                         // Tags are equal here, so both operands are the same case and the casts
                         // below hold.
                         switch (Tag)
@@ -163,8 +163,8 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 1:
                             {
-                                Action.Start thisU = (Action.Start)this;
-                                Action.Start objU = (Action.Start)obj;
+                                Action.Start start = (Action.Start)this;
+                                Action.Start otherStart = (Action.Start)obj;
                                 
                                 // Start and Update times are compared with F#'s generic comparer,
                                 // so this overload and the comparer overload order them the same
@@ -172,7 +172,7 @@ namespace Aardvark.UI.Anewmation
                                 System.Collections.IComparer c = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
 
                                 // Starts order by their start time alone.
-                                return thisU._startFrom.CompareTo(objU._startFrom, c);
+                                return start._startFrom.CompareTo(otherStart._startFrom, c);
                             }
                             case 2:
                             {
@@ -184,13 +184,13 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 4:
                             {
-                                Action.Update thisU = (Action.Update)this;
-                                Action.Update objU = (Action.Update)obj;
+                                Action.Update update = (Action.Update)this;
+                                Action.Update otherUpdate = (Action.Update)obj;
                                 
                                 System.Collections.IComparer c = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
 
                                 // Updates order by time first, and finalize only breaks ties.
-                                int c0 = thisU._time.CompareTo(objU._time, c);
+                                int c0 = update._time.CompareTo(otherUpdate._time, c);
                                 if (c0 < 0) {
                                     return c0;
                                 }
@@ -198,16 +198,16 @@ namespace Aardvark.UI.Anewmation
                                     return c0;
                                 }
                                 else {
-                                    bool a00_1 = thisU._finalize;
-                                    bool a00_1_ = objU._finalize;
+                                    bool finalize = update._finalize;
+                                    bool otherFinalize = otherUpdate._finalize;
                                     
                                     // With equal times, false sorts before true: Update(t, false)
                                     // < Update(t, true).
-                                    if ((a00_1 ? 1 : 0) < (a00_1_ ? 1 : 0)) {
+                                    if ((finalize ? 1 : 0) < (otherFinalize ? 1 : 0)) {
                                         return -1;
                                     }
                                     else {
-                                        return (a00_1 ? 1 : 0) > (a00_1_ ? 1 : 0) ? 1 : 0;
+                                        return (finalize ? 1 : 0) > (otherFinalize ? 1 : 0) ? 1 : 0;
                                     }
                                 }
                             }
@@ -221,7 +221,7 @@ namespace Aardvark.UI.Anewmation
                         // Different cases order by tag difference, so the result can be any value
                         // from -4 to 4 (Stop against Update gives -4). Callers should test only
                         // the sign.
-                        return idx - idx_otp;
+                        return tag - tag2;
                     }
                 }
                 else {
@@ -243,9 +243,9 @@ namespace Aardvark.UI.Anewmation
             Action other = (Action)obj;
             if (!(this is null)) {
                 if (!(obj is null)) {
-                    int idx = _tag;
-                    int idx_otp = other._tag;
-                    if (idx == idx_otp) {
+                    int tag = _tag;
+                    int tag2 = other._tag;
+                    if (tag == tag2) {
                         switch (Tag)
                         {
                             case 0:
@@ -254,12 +254,12 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 1:
                             {
-                                Action.Start thisU = (Action.Start)this;
-                                Action.Start objU = (Action.Start)other;
+                                Action.Start start = (Action.Start)this;
+                                Action.Start otherStart = (Action.Start)other;
 
                                 // The caller's comparer is passed down to LocalTime, unlike
                                 // CompareTo(Action), which always uses the generic comparer.
-                                return thisU._startFrom.CompareTo(objU._startFrom, comp);
+                                return start._startFrom.CompareTo(otherStart._startFrom, comp);
                             }
                             case 2:
                             {
@@ -271,10 +271,10 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 4:
                             {
-                                Action.Update thisU = (Action.Update)this;
-                                Action.Update objU = (Action.Update)other;
+                                Action.Update update = (Action.Update)this;
+                                Action.Update otherUpdate = (Action.Update)other;
 
-                                int c0 = thisU._time.CompareTo(objU._time, comp);
+                                int c0 = update._time.CompareTo(otherUpdate._time, comp);
                                 if (c0 < 0) {
                                     return c0;
                                 }
@@ -282,14 +282,14 @@ namespace Aardvark.UI.Anewmation
                                     return c0;
                                 }
                                 else {
-                                    bool a00_1 = thisU._finalize;
-                                    bool a00_1_ = objU._finalize;
+                                    bool finalize = update._finalize;
+                                    bool otherFinalize = otherUpdate._finalize;
                                     
-                                    if ((a00_1 ? 1 : 0) < (a00_1_ ? 1 : 0)) {
+                                    if ((finalize ? 1 : 0) < (otherFinalize ? 1 : 0)) {
                                         return -1;
                                     }
                                     else {
-                                        return (a00_1 ? 1 : 0) > (a00_1_ ? 1 : 0) ? 1 : 0;
+                                        return (finalize ? 1 : 0) > (otherFinalize ? 1 : 0) ? 1 : 0;
                                     }
                                 }
                             }
@@ -300,7 +300,7 @@ namespace Aardvark.UI.Anewmation
                         }
                     }
                     else {
-                        return idx - idx_otp;
+                        return tag - tag2;
                     }
                 }
                 else {
@@ -323,7 +323,7 @@ namespace Aardvark.UI.Anewmation
                     }
                     case 1:
                     {
-                        Action.Start thisU = (Action.Start)this;
+                        Action.Start start = (Action.Start)this;
                         
                         // Seeded with the tag so that a Start differs from the field-less cases.
                         // The shift step on the seed is (1 << 6) + (1 >> 2) = 64 + 0 = 64, and the
@@ -331,7 +331,7 @@ namespace Aardvark.UI.Anewmation
                         int result = 1;
                         // These additions can overflow int; in the default unchecked context they
                         // wrap instead of throwing.
-                        result = -1640531527 + (thisU._startFrom.GetHashCode(comp) + ((result << 6) + (result >> 2)));
+                        result = -1640531527 + (start._startFrom.GetHashCode(comp) + ((result << 6) + (result >> 2)));
                         return result;
                     }
                     case 2:
@@ -344,15 +344,15 @@ namespace Aardvark.UI.Anewmation
                     }
                     case 4:
                     {
-                        Action.Update thisU = (Action.Update)this;
+                        Action.Update update = (Action.Update)this;
                         
                         // Seeded with tag 4: (4 << 6) + (4 >> 2) = 256 + 1 = 257. Adding 1 for
                         // finalize = true gives 258 before the constant is added.
                         int result = 4;
                         // The flag is mixed in before the time, the reverse of the comparison
                         // order. Both fields must stay in the hash, because equality checks both.
-                        result = -1640531527 + ((thisU._finalize ? 1 : 0) + ((result << 6) + (result >> 2)));
-                        result = -1640531527 + (thisU._time.GetHashCode(comp) + ((result << 6) + (result >> 2)));
+                        result = -1640531527 + ((update._finalize ? 1 : 0) + ((result << 6) + (result >> 2)));
+                        result = -1640531527 + (update._time.GetHashCode(comp) + ((result << 6) + (result >> 2)));
                         return result;
                     }
                     default:
@@ -375,10 +375,10 @@ namespace Aardvark.UI.Anewmation
                 // Unlike CompareTo(object), a non-Action argument returns false rather than
                 // throwing.
                 if (obj is Action) {
-                    int idx = _tag;
+                    int tag = _tag;
                     Action other = (Action)obj;
-                    int idx_otp = other._tag;
-                    if (idx == idx_otp) {
+                    int tag2 = other._tag;
+                    if (tag == tag2) {
                         switch (Tag)
                         {
                             case 0:
@@ -387,12 +387,12 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 1:
                             {
-                                Action.Start thisU = (Action.Start)this;
-                                Action.Start objU = (Action.Start)other;
+                                Action.Start start = (Action.Start)this;
+                                Action.Start otherStart = (Action.Start)other;
 
                                 // The caller's comparer is passed down to LocalTime's equality, so
                                 // the result depends on it.
-                                return thisU._startFrom.Equals(objU._startFrom, comp);
+                                return start._startFrom.Equals(otherStart._startFrom, comp);
                             }
                             case 2:
                             {
@@ -404,15 +404,15 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 4:
                             {
-                                Action.Update thisU = (Action.Update)this;
-                                Action.Update objU = (Action.Update)other;
+                                Action.Update update = (Action.Update)this;
+                                Action.Update otherUpdate = (Action.Update)other;
                                 
                                 // Updates are equal only when both time and finalize match, the
                                 // same fields the hash uses.
-                                if (thisU._time.Equals(objU._time, comp)) {
-                                    bool a00_1 = thisU._finalize;
-                                    bool a00_1_ = objU._finalize;
-                                    return a00_1 == a00_1_;
+                                if (update._time.Equals(otherUpdate._time, comp)) {
+                                    bool finalize = update._finalize;
+                                    bool otherFinalize = otherUpdate._finalize;
+                                    return finalize == otherFinalize;
                                 }
                                 else {
                                     return false;
@@ -439,9 +439,9 @@ namespace Aardvark.UI.Anewmation
         public bool Equals(Action obj) {
             if (!(this is null)) {
                 if (!(obj is null)) {
-                    int idx = _tag;
-                    int idx_otp = obj._tag;
-                    if (idx == idx_otp) {
+                    int tag = _tag;
+                    int tag2 = obj._tag;
+                    if (tag == tag2) {
                         switch (Tag)
                         {
                             case 0:
@@ -450,12 +450,12 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 1:
                             {
-                                Action.Start thisU = (Action.Start)this;
-                                Action.Start objU = (Action.Start)obj;
+                                Action.Start start = (Action.Start)this;
+                                Action.Start otherStart = (Action.Start)obj;
                                 
                                 // Uses LocalTime's own Equals without a comparer, unlike
                                 // Equals(object, comp).
-                                return thisU._startFrom.Equals(objU._startFrom);
+                                return start._startFrom.Equals(otherStart._startFrom);
                             }
                             case 2:
                             {
@@ -467,13 +467,13 @@ namespace Aardvark.UI.Anewmation
                             }
                             case 4:
                             {
-                                Action.Update thisU = (Action.Update)this;
-                                Action.Update objU = (Action.Update)obj;
+                                Action.Update update = (Action.Update)this;
+                                Action.Update otherUpdate = (Action.Update)obj;
                                 
-                                if (thisU._time.Equals(objU._time)) {
-                                    bool a00_1 = thisU._finalize;
-                                    bool a00_1_ = objU._finalize;
-                                    return a00_1 == a00_1_;
+                                if (update._time.Equals(otherUpdate._time)) {
+                                    bool finalize = update._finalize;
+                                    bool otherFinalize = otherUpdate._finalize;
+                                    return finalize == otherFinalize;
                                 }
                                 else {
                                     return false;
