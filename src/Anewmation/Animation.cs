@@ -188,23 +188,23 @@ namespace Aardvark.UI.Anewmation
                     case 0:
                     {
                         State.Running running = (State.Running)this;
-                        State.Running running2 = (State.Running)obj;
+                        State.Running otherRunning = (State.Running)obj;
                         IComparer genericComparer = LanguagePrimitives.GenericComparer;
-                        return running._startTime.CompareTo(running2._startTime, genericComparer);
+                        return running._startTime.CompareTo(otherRunning._startTime, genericComparer);
                     }
                     case 3:
                     {
                         State.Paused paused = (State.Paused)this;
-                        State.Paused paused2 = (State.Paused)obj;
+                        State.Paused otherPaused = (State.Paused)obj;
                         IComparer genericComparer = LanguagePrimitives.GenericComparer;
                         // Start time takes priority. Two pauses with the same start are ordered by
                         // when they were paused.
-                        int num = paused._startTime.CompareTo(paused2._startTime, genericComparer);
+                        int num = paused._startTime.CompareTo(otherPaused._startTime, genericComparer);
                         if (num != 0)
                         {
                             return num;
                         }
-                        return paused._pauseTime.CompareTo(paused2._pauseTime, genericComparer);
+                        return paused._pauseTime.CompareTo(otherPaused._pauseTime, genericComparer);
                     }
                 }
                 return 0;
@@ -250,20 +250,20 @@ namespace Aardvark.UI.Anewmation
                 {
                     case 0:
                     {
-                        State.Running obj2 = (State.Running)this;
-                        State.Running other2 = (State.Running)other;
-                        return obj2._startTime.CompareTo(other2._startTime, comp);
+                        State.Running running = (State.Running)this;
+                        State.Running otherRunning = (State.Running)other;
+                        return running._startTime.CompareTo(otherRunning._startTime, comp);
                     }
                     case 3:
                     {
-                        State.Paused obj3 = (State.Paused)this;
-                        State.Paused other3 = (State.Paused)other;
-                        int num = obj3._startTime.CompareTo(other3._startTime, comp);
+                        State.Paused paused = (State.Paused)this;
+                        State.Paused otherPaused = (State.Paused)other;
+                        int num = paused._startTime.CompareTo(otherPaused._startTime, comp);
                         if (num != 0)
                         {
                             return num;
                         }
-                        return obj3._pauseTime.CompareTo(other3._pauseTime, comp);
+                        return paused._pauseTime.CompareTo(otherPaused._pauseTime, comp);
                     }
                 }
                 return 0;
@@ -284,22 +284,22 @@ namespace Aardvark.UI.Anewmation
                 {
                     case 0:
                     {
-                        State.Running obj2 = (State.Running)this;
+                        State.Running running = (State.Running)this;
                         // The shifted-zero terms add nothing, so this is the constant plus the
                         // start time's hash. For example, a start hash of 10 gives -1640531527 +
                         // 10 = -1640531517.
-                        return 0 + (-1640531527 + (obj2._startTime.GetHashCode(comp) + (((0 << 6) + (0 >> 2)) ^ 0)));
+                        return 0 + (-1640531527 + (running._startTime.GetHashCode(comp) + (((0 << 6) + (0 >> 2)) ^ 0)));
                     }
                     case 3:
                     {
-                        State.Paused obj = (State.Paused)this;
+                        State.Paused paused = (State.Paused)this;
                         // The Paused hash starts from its tag and folds pause time before start
                         // time. Swapping that order would change every Paused hash value.
                         num = 3;
                         // With num = 3 the mixing term is (3 << 6) + (3 >> 2) = 192 + 0 = 192, so
                         // num3 = constant + pauseHash + 192.
-                        int num3 = -1640531527 + (obj._pauseTime.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                        return -1640531527 + (obj._startTime.GetHashCode(comp) + ((num3 << 6) + (num3 >> 2)));
+                        int num3 = -1640531527 + (paused._pauseTime.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                        return -1640531527 + (paused._startTime.GetHashCode(comp) + ((num3 << 6) + (num3 >> 2)));
                     }
                 }
                 // Stopped hashes to 1 and Finished to 2, which matches equality by tag alone.
@@ -342,17 +342,17 @@ namespace Aardvark.UI.Anewmation
                 {
                     case 0:
                     {
-                        State.Running obj2 = (State.Running)this;
-                        State.Running other2 = (State.Running)other;
-                        return obj2._startTime.Equals(other2._startTime, comp);
+                        State.Running running = (State.Running)this;
+                        State.Running otherRunning = (State.Running)other;
+                        return running._startTime.Equals(otherRunning._startTime, comp);
                     }
                     case 3:
                     {
-                        State.Paused obj3 = (State.Paused)this;
-                        State.Paused other3 = (State.Paused)other;
-                        if (obj3._startTime.Equals(other3._startTime, comp))
+                        State.Paused paused = (State.Paused)this;
+                        State.Paused otherPaused = (State.Paused)other;
+                        if (paused._startTime.Equals(otherPaused._startTime, comp))
                         {
-                            return obj3._pauseTime.Equals(other3._pauseTime, comp);
+                            return paused._pauseTime.Equals(otherPaused._pauseTime, comp);
                         }
                         return false;
                     }
@@ -382,16 +382,16 @@ namespace Aardvark.UI.Anewmation
                             case 0:
                             {
                                 State.Running running = (State.Running)this;
-                                State.Running other = (State.Running)obj;
-                                return running._startTime.Equals(other._startTime);
+                                State.Running otherRunning = (State.Running)obj;
+                                return running._startTime.Equals(otherRunning._startTime);
                             }
                             case 3:
                             {
                                 State.Paused paused = (State.Paused)this;
-                                State.Paused other2 = (State.Paused)obj;
-                                if (paused._startTime.Equals(other2._startTime))
+                                State.Paused otherPaused = (State.Paused)obj;
+                                if (paused._startTime.Equals(otherPaused._startTime))
                                 {
-                                    return paused._pauseTime.Equals(other2._pauseTime);
+                                    return paused._pauseTime.Equals(otherPaused._pauseTime);
                                 }
                                 return false;
                             }
